@@ -1,0 +1,7 @@
+using UnityEngine;
+
+/// <summary>
+/// A component that scenes switch on and off; nothing else is called on it.
+/// </summary>
+public class SpriteSize : MonoBehaviour {
+}
