@@ -46,6 +46,7 @@ public class StartTests : GameTest
 
 	static Menu OpenMenu()
 	{
+		Host.Open("MenuNew");
 		Cam();
 		Button("ContinueBtn", -4, 0);
 		Button("DailyChallengePlay", 4, 0);
@@ -64,7 +65,7 @@ public class StartTests : GameTest
 
 		Host.Tap(GameObject.Find("ContinueBtn"));
 		Host.Run(0.4f);
-		Assert.Equal("", Level);
+		Assert.Equal("MenuNew", Level);
 		Host.Run(0.2f);
 		Assert.Equal("Loading 1", Level);
 		Assert.Equal("IntroLevel", LoadingNew1.LevelToLoad);
@@ -78,7 +79,7 @@ public class StartTests : GameTest
 		OpenMenu();
 		Host.Tap(GameObject.Find("DailyChallengePlay"));
 		Host.Run(0.6f);
-		Assert.Equal("Loading 1", Level);
+		Assert.Equal("MenuNew", Level);
 
 		Set("CanPlayDailyChallenge", 1);
 		OpenMenu();
