@@ -40,7 +40,7 @@ namespace UnityEngine
 		/// <summary>Empties the world and the input; preferences are read again from the file, if one is given.</summary>
 		public static void Reset(string prefsPath = null)
 		{
-			foreach (GameObject g in objects) g.destroyed = true;
+			foreach (GameObject g in objects.ToArray()) MarkDestroyed(g);
 			objects.Clear();
 			invokes.Clear();
 			destroyQueue.Clear();
