@@ -206,9 +206,6 @@ public class HuntTests : GameTest
 		Assert.True(gun.activeSelf);
 		Assert.True(intro.TouchHelp.enabled);
 		Assert.False(intro.NextBtn.enabled);
-		Transform view = hands.GetComponentInChildren<Camera>().transform;
-		Host.Touch(new Touch { position = new Vector2(700, 400), deltaPosition = new Vector2(60, 0), phase = TouchPhase.Moved });
-		Assert.Equal(6f, Quaternion.Angle(Quaternion.identity, view.rotation), 3);
 		Host.Run(0.6f);
 		Host.Tap(new Vector2(640, 400));
 		Assert.False(intro.TouchHelp.enabled);
@@ -223,6 +220,9 @@ public class HuntTests : GameTest
 		Assert.True(intro.ShootBtn.enabled);
 		TouchOn(intro.ShootBtn);
 		Assert.True(gazelle.GetComponent<mysc.Status>().AnimalisDead);
+		Transform view = hands.GetComponentInChildren<Camera>().transform;
+		Host.Touch(new Touch { position = new Vector2(700, 400), deltaPosition = new Vector2(60, 0), phase = TouchPhase.Moved });
+		Assert.Equal(6f, Quaternion.Angle(Quaternion.identity, view.rotation), 3);
 		Host.Run(3.9f);
 		Assert.Equal("IntroLevel", Level);
 		Host.Run(0.2f);
