@@ -1038,7 +1038,7 @@ public class GunSelection : MonoBehaviour
 				
 				if(PlayerPrefs.GetInt("CurrentlyPlayingMode2") == 1 && PlayerPrefs.GetInt("Energy") > 0)
 				{
-					LoadingNew1.LevelToLoad = "Safari_gameplay";
+					LoadingNew1.LevelToLoad = "Mode2WildLife";
 					Application.LoadLevel("Loading 1");
 					PlayerPrefs.SetInt("Energy",PlayerPrefs.GetInt("Energy") - 1);
 				}

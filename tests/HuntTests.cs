@@ -6,7 +6,7 @@ using Xunit;
 public class HuntTests : GameTest
 {
 	/// <summary>"Player" with its camera (the main one, looking along z) and its gun.</summary>
-	static GunHanddle Player()
+	internal static GunHanddle Player()
 	{
 		GameObject player = new GameObject("Player");
 		GameObject cam = new GameObject("PlayerCamera");
@@ -21,7 +21,7 @@ public class HuntTests : GameTest
 		return player.AddComponent<GunHanddle>();
 	}
 
-	static GameObject Animal(string name, Vector3 at)
+	internal static GameObject Animal(string name, Vector3 at)
 	{
 		GameObject animal = new GameObject(name);
 		animal.transform.position = at;
