@@ -13,6 +13,7 @@ static class Program
 		string prefs = args.Length > 0 ? args[0] : Path.Combine(AppContext.BaseDirectory, "PlayerPrefs.json");
 		Host.Reset(prefs);
 		Console.WriteLine("Saves: " + prefs + (File.Exists(prefs) ? " (found)" : " (first run)"));
+		Console.WriteLine("Saved Energy before the start: " + (PlayerPrefs.HasKey("Energy") ? PlayerPrefs.GetInt("Energy").ToString() : "none"));
 
 		Host.OnLevel("FirstLevel", () =>
 		{
@@ -38,7 +39,8 @@ static class Program
 		Host.Quit();
 
 		Console.WriteLine("Level: " + Application.loadedLevelName);
+		Console.WriteLine("Seeded: CurrentlyPlayingMode1 " + PlayerPrefs.GetInt("CurrentlyPlayingMode1") + ", ScoreForTheLevel " + PlayerPrefs.GetInt("ScoreForTheLevel")
+			+ ", TextDisplayCount " + PlayerPrefs.GetInt("TextDisplayCount") + ", FromGunSel " + PlayerPrefs.GetString("FromGunSel"));
 		Console.WriteLine("Energy: " + PlayerPrefs.GetInt("Energy"));
-		Console.WriteLine("TotalScore: " + PlayerPrefs.GetInt("TotalScore"));
 	}
 }

@@ -305,7 +305,7 @@ namespace UnityEngine.AI
 	public class NavMeshAgent : Behaviour
 	{
 		public float speed = 3.5f;
-		public Vector3 destination { get; private set; }
+		Vector3 destination;
 		bool moving;
 
 		public bool SetDestination(Vector3 target)

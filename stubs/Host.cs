@@ -54,7 +54,7 @@ namespace UnityEngine
 			Time.timeScale = 1f;
 			SetScreen(1280, 800);
 			Input.mousePosition = Vector3.zero;
-			Input.held = Input.down = Input.up = false;
+			Input.down = Input.up = false;
 			Input.key = KeyCode.None;
 			Input.touches = new Touch[0];
 			Input.inputString = "";
@@ -108,7 +108,7 @@ namespace UnityEngine
 		public static void MouseDown(Vector2 position)
 		{
 			Input.mousePosition = position;
-			Input.held = Input.down = true;
+			Input.down = true;
 			Frame();
 			Input.down = false;
 		}
@@ -122,7 +122,6 @@ namespace UnityEngine
 		public static void MouseUp(Vector2 position)
 		{
 			Input.mousePosition = position;
-			Input.held = false;
 			Input.up = true;
 			Frame();
 			Input.up = false;
@@ -156,7 +155,6 @@ namespace UnityEngine
 				Input.mousePosition = touches[0].position;
 				Input.down = touches[0].phase == TouchPhase.Began;
 				Input.up = touches[0].phase == TouchPhase.Ended;
-				Input.held = !Input.up && touches[0].phase != TouchPhase.Canceled;
 			}
 			Frame();
 			Input.touches = new Touch[0];

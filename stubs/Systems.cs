@@ -31,18 +31,16 @@ namespace UnityEngine
 		public static void OpenURL(string url) { Debug.Log("Application.OpenURL: " + url); }
 	}
 
-	/// <summary>Kept in memory and written to the host's file on Save (and when the application quits).</summary>
+	/// <summary>Int and string values, kept in memory and written to the host's file on Save (and when the application quits).</summary>
 	public static class PlayerPrefs
 	{
 		internal static Dictionary<string, int> ints = new Dictionary<string, int>();
-		internal static Dictionary<string, float> floats = new Dictionary<string, float>();
 		internal static Dictionary<string, string> strings = new Dictionary<string, string>();
 		internal static string path;
 
 		class Saved
 		{
 			public Dictionary<string, int> Ints { get; set; }
-			public Dictionary<string, float> Floats { get; set; }
 			public Dictionary<string, string> Strings { get; set; }
 		}
 
@@ -50,12 +48,10 @@ namespace UnityEngine
 		{
 			path = file;
 			ints = new Dictionary<string, int>();
-			floats = new Dictionary<string, float>();
 			strings = new Dictionary<string, string>();
 			if (file == null || !File.Exists(file)) return;
 			Saved saved = JsonSerializer.Deserialize<Saved>(File.ReadAllText(file));
 			ints = saved.Ints;
-			floats = saved.Floats;
 			strings = saved.Strings;
 		}
 
@@ -63,21 +59,19 @@ namespace UnityEngine
 		{
 			if (path == null) return;
 			Directory.CreateDirectory(Path.GetDirectoryName(Path.GetFullPath(path)));
-			File.WriteAllText(path, JsonSerializer.Serialize(new Saved { Ints = ints, Floats = floats, Strings = strings }));
+			File.WriteAllText(path, JsonSerializer.Serialize(new Saved { Ints = ints, Strings = strings }));
 		}
 
-		public static bool HasKey(string key) { return ints.ContainsKey(key) || floats.ContainsKey(key) || strings.ContainsKey(key); }
+		public static bool HasKey(string key) { return ints.ContainsKey(key) || strings.ContainsKey(key); }
 
-		public static void DeleteKey(string key) { ints.Remove(key); floats.Remove(key); strings.Remove(key); }
+		public static void DeleteKey(string key) { ints.Remove(key); strings.Remove(key); }
 
-		public static void DeleteAll() { ints.Clear(); floats.Clear(); strings.Clear(); }
+		public static void DeleteAll() { ints.Clear(); strings.Clear(); }
 
 		public static void SetInt(string key, int value) { DeleteKey(key); ints[key] = value; }
-		public static void SetFloat(string key, float value) { DeleteKey(key); floats[key] = value; }
 		public static void SetString(string key, string value) { DeleteKey(key); strings[key] = value; }
 
 		public static int GetInt(string key) { int v; return ints.TryGetValue(key, out v) ? v : 0; }
-		public static float GetFloat(string key) { float v; return floats.TryGetValue(key, out v) ? v : 0f; }
 		public static string GetString(string key) { string v; return strings.TryGetValue(key, out v) ? v : ""; }
 	}
 
@@ -95,7 +89,7 @@ namespace UnityEngine
 	/// <summary>What the host gives: each press, release, key, touch or typed text lasts one frame.</summary>
 	public static class Input
 	{
-		internal static bool held, down, up;
+		internal static bool down, up;
 		internal static KeyCode key;
 		internal static Touch[] touches = new Touch[0];
 		internal static float scroll;
@@ -105,7 +99,6 @@ namespace UnityEngine
 
 		public static bool GetMouseButtonDown(int button) { return button == 0 && down; }
 		public static bool GetMouseButtonUp(int button) { return button == 0 && up; }
-		public static bool GetMouseButton(int button) { return button == 0 && held; }
 		public static bool GetKeyDown(KeyCode k) { return key == k && k != KeyCode.None; }
 		public static int touchCount { get { return touches.Length; } }
 		public static Touch GetTouch(int index) { return touches[index]; }

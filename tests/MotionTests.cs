@@ -69,11 +69,7 @@ public class MotionTests : GameTest
 		Host.Touch(new Touch { position = new Vector2(0, 100), deltaPosition = new Vector2(-100, 0), phase = TouchPhase.Moved },
 			new Touch { position = new Vector2(400, 100), deltaPosition = new Vector2(100, 0), phase = TouchPhase.Moved });
 		Assert.Equal(new Vector3(8, 8, 1), pinch.transform.localScale);
-	}
 
-	[Fact]
-	public void Job26_GunPreviewSpinsWhenIdleAndTurnsWithADrag()
-	{
 		RotateGun preview = new GameObject("Preview").AddComponent<RotateGun>();
 		preview.RotatingGun = new GameObject("Gun");
 		Host.Run(1f);
@@ -92,12 +88,15 @@ public class MotionTests : GameTest
 	[Fact]
 	public void Job27_CameraAndWorldMoveAsTheirCommentsSay()
 	{
-		Camera cam = Cam();
+		Cam();
 		GameObject path = new GameObject("Path");
 		Vector3[] points = { Vector3.zero, new Vector3(0, 0, 30), new Vector3(30, 0, 30) };
-		for (int i = 1; i < 3; i++) new GameObject("Point" + i).transform.SetParent(path.transform);
-		path.transform.GetComponentsInChildren<Transform>()[1].position = points[1];
-		path.transform.GetComponentsInChildren<Transform>()[2].position = points[2];
+		for (int i = 1; i < 3; i++)
+		{
+			GameObject point = new GameObject("Point" + i);
+			point.transform.position = points[i];
+			point.transform.SetParent(path.transform);
+		}
 		path.AddComponent<WaypointCam>();
 		FlyCam fly = new GameObject("Fly").AddComponent<FlyCam>();
 		fly.transform.position = new Vector3(0, 0, -10);
