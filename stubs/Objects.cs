@@ -55,7 +55,7 @@ namespace UnityEngine
 			{
 				if (c is Transform) continue;
 				Component clone = (Component)c.MemberwiseClone();
-				clone.Reset();
+				clone.ClearEngineState();
 				copy.Attach(clone);
 			}
 			foreach (Transform child in source.transform.children)
@@ -223,7 +223,7 @@ namespace UnityEngine
 		public T GetComponentInParent<T>() { return gameObject.GetComponentInParent<T>(); }
 
 		/// <summary>Clears the engine's own state on a copy made by Instantiate.</summary>
-		internal virtual void Reset() { destroyed = false; }
+		internal virtual void ClearEngineState() { destroyed = false; }
 	}
 
 	public class Behaviour : Component
@@ -253,7 +253,7 @@ namespace UnityEngine
 
 		internal bool awoken, started;
 
-		internal override void Reset() { base.Reset(); awoken = started = false; }
+		internal override void ClearEngineState() { base.ClearEngineState(); awoken = started = false; }
 
 		internal override void ActivationChanged(bool active)
 		{
