@@ -93,9 +93,9 @@ public class iTween : MonoBehaviour
 		float e = t >= 1f ? 1f : Eased(t);
 		if (kind == Kind.Move) transform.position = from + (to - from) * e;
 		if (kind == Kind.Punch) transform.localScale = from + to * Mathf.Sin(Mathf.PI * t);
-		if (kind == Kind.Fade && GetComponent<GUITexture>() != null)
+		GUITexture texture = GetComponent<GUITexture>();
+		if (kind == Kind.Fade && texture != null)
 		{
-			GUITexture texture = GetComponent<GUITexture>();
 			Color c = texture.color;
 			texture.color = new Color(c.r, c.g, c.b, from.x + (to.x - from.x) * e);
 		}
