@@ -104,7 +104,7 @@ public class Menu : MonoBehaviour {
 					{
 						gameObject.GetComponent<AudioSource>().PlayOneShot(ButtonActionSound);
 					}
-					Invoke("DailyChallengeBtnAction",0.5f);
+					Invoke("DailyChallengePlayBtnAction",0.5f);
 	         	}
 	         	
 	         	if(hit.collider.gameObject.name=="DailyChallengePlay" && hit.collider.gameObject.activeInHierarchy && PlayerPrefs.GetInt ("CanPlayDailyChallenge")==1)

@@ -50,6 +50,7 @@ public class StartTests : GameTest
 		Cam();
 		Button("ContinueBtn", -4, 0);
 		Button("DailyChallengePlay", 4, 0);
+		Button("DailyChallenge", 0, 3);
 		Menu menu = Script<Menu>();
 		Host.Frame();
 		return menu;
@@ -84,6 +85,19 @@ public class StartTests : GameTest
 		Set("CanPlayDailyChallenge", 1);
 		OpenMenu();
 		Host.Tap(GameObject.Find("DailyChallengePlay"));
+		Host.Run(0.6f);
+		Assert.Equal("Mode1", Level);
+		Assert.Equal(1, Int("SelectedFreeMode"));
+		Assert.Equal(0, Int("CanPlayDailyChallenge"));
+
+		Set("CanPlayDailyChallenge", 1, "SelectedFreeMode", 0, "FirstTimeCameToLevelSelection", 0);
+		OpenMenu();
+		Host.Tap(GameObject.Find("DailyChallenge"));
+		Host.Run(0.6f);
+		Assert.Equal("MenuNew", Level);
+		Set("FirstTimeCameToLevelSelection", 1);
+		OpenMenu();
+		Host.Tap(GameObject.Find("DailyChallenge"));
 		Host.Run(0.6f);
 		Assert.Equal("Mode1", Level);
 		Assert.Equal(1, Int("SelectedFreeMode"));
