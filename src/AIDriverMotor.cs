@@ -1,7 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// A component that scenes switch on and off; nothing else is called on it.
+/// The jeep's motor in SafariMode: while enabled it drives the jeep on at its MoveSpeed, as
+/// vehicleMove moves a vehicle. The scene keeps it off until MakeLevelFail hands over to the player.
 /// </summary>
-public class AIDriverMotor : MonoBehaviour {
+public class AIDriverMotor : vehicleMove {
 }

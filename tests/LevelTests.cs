@@ -80,7 +80,9 @@ public class LevelTests : GameTest
 		Host.Open(level);
 		MakeLevelFail fail = Script<MakeLevelFail>();
 		fail.FirstCamera.AddComponent<Camera>();
-		fail.JeepObj.AddComponent<AIDriverMotor>().enabled = false;
+		AIDriverMotor motor = fail.JeepObj.AddComponent<AIDriverMotor>();
+		motor.MoveSpeed = 2;
+		motor.enabled = false;
 		GameObject animal = new GameObject("Lion");
 		animal.SetActive(false);
 		fail.AnimalsObj = new[] { animal.AddComponent<Enemy>() };
@@ -94,15 +96,18 @@ public class LevelTests : GameTest
 	{
 		Set("CanlevelFail", 0);
 		MakeLevelFail fail = OpenTimedLevel("SafariMode");
+		Vector3 parked = fail.JeepObj.transform.position;
 		Host.Run(5.9f);
 		Assert.True(fail.FirstCamera);
 		Assert.False(fail.PLayerObj.activeSelf);
+		Assert.Equal(parked, fail.JeepObj.transform.position);
 		Host.Run(0.2f);
 		Assert.False(fail.FirstCamera);
 		Assert.True(fail.PLayerObj.activeSelf);
 		Assert.False(fail.Animal.activeSelf);
 		Assert.True(fail.JeepObj.GetComponent<AIDriverMotor>().enabled);
 		Host.Run(3.9f);
+		Assert.InRange(fail.JeepObj.transform.position.z - parked.z, 6f, 7f);
 		Assert.Equal("SafariMode", Level);
 		Host.Run(0.2f);
 		Assert.Equal("LevelFail", Level);
