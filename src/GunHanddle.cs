@@ -9,6 +9,12 @@ public class GunHanddle : MonoBehaviour {
 	public GameManagerMode1 GameManager;
 	public float NormalFieldOfView = 60f;
 	public float ZoomFieldOfView = 30f;
+	/// <summary>
+	/// The level's buttons, which MakeLevelFail shows once the player takes over; empty in
+	/// IntroLevel, where the tutorial calls Zoom() and Shoot() through its own buttons.
+	/// </summary>
+	public GUITexture ShootTex;
+	public GUITexture ZoomTex;
 
 	Gun CurrentGun () {
 		return GetComponentInChildren<Gun> ();
@@ -16,6 +22,15 @@ public class GunHanddle : MonoBehaviour {
 
 	Camera PlayerCamera () {
 		return GetComponentInChildren<Camera> ();
+	}
+
+	void Update () {
+		if (ZoomTex && ZoomTex.GetScreenRect().Contains(Input.mousePosition) && Input.GetMouseButtonDown(0) && ZoomTex.isActiveAndEnabled) {
+			Zoom ();
+		}
+		if (ShootTex && ShootTex.GetScreenRect().Contains(Input.mousePosition) && Input.GetMouseButtonDown(0) && ShootTex.isActiveAndEnabled) {
+			Shoot ();
+		}
 	}
 
 	public void Zoom () {

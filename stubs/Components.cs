@@ -179,7 +179,10 @@ namespace UnityEngine
 
 	public static class Physics
 	{
-		/// <summary>The nearest enabled BoxCollider of an active object that the ray meets.</summary>
+		/// <summary>
+		/// The nearest enabled BoxCollider of an active object that the ray meets; as in Unity, a box
+		/// that the ray starts inside is passed.
+		/// </summary>
 		public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance = Mathf.Infinity)
 		{
 			hitInfo = new RaycastHit();
@@ -196,7 +199,7 @@ namespace UnityEngine
 
 		static bool Meets(Ray ray, Vector3 min, Vector3 max, out float distance)
 		{
-			float near = 0f, far = float.PositiveInfinity;
+			float near = float.NegativeInfinity, far = float.PositiveInfinity;
 			float[] o = { ray.origin.x, ray.origin.y, ray.origin.z }, d = { ray.direction.x, ray.direction.y, ray.direction.z };
 			float[] lo = { min.x, min.y, min.z }, hi = { max.x, max.y, max.z };
 			for (int i = 0; i < 3; i++)
@@ -211,7 +214,7 @@ namespace UnityEngine
 				far = Math.Min(far, Math.Max(a, b));
 			}
 			distance = near;
-			return near <= far;
+			return near >= 0f && near <= far;
 		}
 
 		static readonly HashSet<KeyValuePair<Collider, Collider>> touching = new HashSet<KeyValuePair<Collider, Collider>>();

@@ -43,39 +43,57 @@ public class HuntTests : GameTest
 	}
 
 	[Fact]
-	public void Job13_AShotKillsTheAnimalAndCompletesTheLevel()
+	public void Job13_ShotsThroughTheLevelsButtonsKillTheAnimalsAndCompleteTheLevel()
 	{
 		Ads();
 		Set("CurrentlyPlayingMode1", 1, "SelectedLevelNo", 0, "NoOfLevelsFinishedInMode1", 0, "SelectedFreeMode", 0, "TotalScore", 50);
 		Host.OnLevel("LevelComplete", () => Script<LevelComplete>());
 		GameManagerMode1 manager = ResultTests.OpenHunt("Safari_gameplay");
-		manager.NoOFAnimalsToHit = 1;
+		manager.NoOFAnimalsToHit = 2;
 		GunHanddle hands = Player();
 		hands.GameManager = manager;
+		hands.gameObject.AddComponent<BoxCollider>().isTrigger = true;
+		Fill(hands.gameObject.AddComponent<NewCollisionFail>());
 		Gun gun = hands.GetComponentInChildren<Gun>();
-		Enemy deer = Deer(new Vector3(5, 0, 20), new GameObject("Goal"));
+		Enemy deer = Deer(new Vector3(0, 0, 20), new GameObject("Goal"));
+		GameObject zebra = Animal("Zebra", new Vector3(10, 0, 17.32f));
+		MakeLevelFail level = Script<MakeLevelFail>();
+		level.FirstCamera.AddComponent<Camera>();
+		level.PLayerObj = hands.gameObject;
+		level.TimeToFailTheLevel = 60;
+		hands.ZoomTex = level.ZoomTex;
+		hands.ShootTex = level.ShootTex;
+		hands.ZoomTex.transform.position = new Vector3(0.05f, 0.1f, 0);
+		hands.ShootTex.transform.position = new Vector3(0.85f, 0.1f, 0);
+		hands.ZoomTex.pixelInset = hands.ShootTex.pixelInset = new Rect(0, 0, 120, 120);
 		Host.Frame();
 
-		hands.Zoom();
+		Host.Tap(hands.ShootTex.gameObject);
+		Assert.Equal(0, gun.NoofBulletsHit);
+		Host.Run(6.1f);
+		Host.Tap(hands.ZoomTex.gameObject);
 		Assert.True(gun.Zooming);
 		Assert.Equal(30f, hands.GetComponentInChildren<Camera>().fieldOfView);
-		hands.Shoot();
-		Assert.Equal(0, gun.NoofBulletsHit);
-		Assert.False(deer.GetComponent<mysc.Status>().AnimalisDead);
-
-		deer.transform.position = new Vector3(0, 0, 20);
-		hands.Shoot();
+		Host.Tap(hands.ShootTex.gameObject);
 		Assert.True(deer.GetComponent<mysc.Status>().AnimalisDead);
 		Assert.True(deer.TheBulletHitTheAnimal);
-		Assert.Equal(1, gun.NoofBulletsHit);
 		Assert.Equal(1, manager.NoOFAnimalsDead);
+		Assert.False(manager.LevelCompleted);
+		Host.Tap(hands.ShootTex.gameObject);
+		Assert.Equal(1, gun.NoofBulletsHit);
+
+		Host.Touch(new Touch { position = new Vector2(700, 400), deltaPosition = new Vector2(300, 0), phase = TouchPhase.Moved });
+		Host.Tap(hands.ShootTex.gameObject);
+		Assert.True(zebra.GetComponent<mysc.Status>().AnimalisDead);
+		Assert.Equal(2, gun.NoofBulletsHit);
+		Assert.Equal(2, manager.NoOFAnimalsDead);
 		Assert.True(manager.LevelCompleted);
 		Assert.Equal(1, Int("CanlevelFail"));
 		Assert.Equal(119, HuntFactors.ScoreToAdd);
-		hands.Shoot();
-		Assert.Equal(1, gun.NoofBulletsHit);
 
-		Host.Run(2.6f);
+		Host.Run(2.4f);
+		Assert.Equal("Safari_gameplay", Level);
+		Host.Run(0.2f);
 		Assert.Equal("LevelComplete", Level);
 		Assert.Equal(169, Int("TotalScore"));
 	}
