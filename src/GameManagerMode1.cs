@@ -139,6 +139,7 @@ public class GameManagerMode1 : MonoBehaviour
 
 			// Tells the settings scene where it was opened from.
 			PlayerPrefs.SetString ("FromSelRegion", "MovedToSettingsFrmMode1LevelSel");
+			Time.timeScale = 1f;
 			Application.LoadLevel("SettingsScene");
 		}
 

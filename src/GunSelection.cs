@@ -679,9 +679,9 @@ public class GunSelection : MonoBehaviour
 						
 						if(PlayerPrefs.GetInt("NoOfLevelsFinishedInFrozenMode2") == 10)
 						{
-							PlayerPrefs.SetInt("CurrentlyPlayingKillorGetKilled",2);
-							PlayerPrefs.SetInt("NoOfLevelsFinishedInFrozenMode2",2);
-							PlayerPrefs.SetInt("CurrentlyPlayingKillorGetKilled",3);
+							PlayerPrefs.SetInt("CurrentlyPlayingKillorGetKilled",1);
+							PlayerPrefs.SetInt("CurrentlyPlayingFrozenMode2",2);
+							PlayerPrefs.SetInt("CurrentlyPlayingAngryWolfs",3);
 						}
 						Application.LoadLevel("LevelSelection");
 					}
@@ -1023,10 +1023,6 @@ public class GunSelection : MonoBehaviour
 			if(CanClickNext==true && FreeMode == false)
 			{
 				Debug.Log("pp : " + PlayerPrefs.GetInt("CurrentlyPlayingMode1"));
-				// This forces the Mode1 flag to 1, so the Safari_gameplay branch below always
-				// matches whenever this block runs. The branches that follow only run while energy
-				// is still above 0 after that.
-				PlayerPrefs.SetInt("CurrentlyPlayingMode1",1);
 				if(PlayerPrefs.GetInt("CurrentlyPlayingMode1") == 1 && PlayerPrefs.GetInt("Energy") > 0)
 				{
 					LoadingNew1.LevelToLoad = "Safari_gameplay";

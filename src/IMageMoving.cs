@@ -54,7 +54,7 @@ public class IMageMoving : MonoBehaviour
                 newPosition.y = Mathf.Clamp(newPosition.y, 2.420481f, 7.46f);
                 transform.position = new Vector3(newPosition.x, newPosition.y, transform.position.z);
             }
-            if (touch.phase == TouchPhase.Ended)
+            if (touch.phase == TouchPhase.Ended || touch.phase == TouchPhase.Canceled)
             {
                 onpress = false;
             }

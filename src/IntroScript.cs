@@ -189,11 +189,11 @@ public class IntroScript : MonoBehaviour
             }
         }
 
-        // This flag stays true, so Invoke is queued again on every frame while it holds; each
-        // queued call loads the same scene four seconds later.
+        // The flag is cleared once the load is queued, so it is queued once.
         if (mysc.Status.ForTheIntroLevelAnimDead)
         {
             Invoke("LoadLevelComplete", 4f);
+            mysc.Status.ForTheIntroLevelAnimDead = false;
         }
     }
 

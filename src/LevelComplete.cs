@@ -229,9 +229,9 @@ public class LevelComplete : MonoBehaviour
         }
         if (PlayerPrefs.GetInt("NoOfLevelsFinishedInFrozenMode2") == 10)
         {
-            PlayerPrefs.SetInt("CurrentlyPlayingKillorGetKilled", 2);
-            PlayerPrefs.SetInt("NoOfLevelsFinishedInFrozenMode2", 2);
-            PlayerPrefs.SetInt("CurrentlyPlayingKillorGetKilled", 3);
+            PlayerPrefs.SetInt("CurrentlyPlayingKillorGetKilled", 1);
+            PlayerPrefs.SetInt("CurrentlyPlayingFrozenMode2", 2);
+            PlayerPrefs.SetInt("CurrentlyPlayingAngryWolfs", 3);
         }
 
 
@@ -380,7 +380,7 @@ public class LevelComplete : MonoBehaviour
         Debug.Log(PlayerPrefs.GetInt("NoOfLevelsFinishedInMode1") + " :: " + PlayerPrefs.GetInt("BonusLevel"));
         // These checks do not stop after a match, so more than one LoadLevel call can run; the
         // scene load only takes effect after the current frame.
-        if (PlayerPrefs.GetInt("NoOfLevelsFinishedInMode1") <= 18)
+        if (PlayerPrefs.GetInt("NoOfLevelsFinishedInMode1") <= 29)
         {
             Debug.Log("IntroLevel Is not Done");
             Application.LoadLevel("Mode1LevelSelection");

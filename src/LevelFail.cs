@@ -79,9 +79,9 @@ public class LevelFail : MonoBehaviour {
 
 			}
 			if(PlayerPrefs.GetInt("NoOfLevelsFinishedInFrozenMode2")==10){
-				PlayerPrefs.SetInt("CurrentlyPlayingKillorGetKilled",2);
-				PlayerPrefs.SetInt("NoOfLevelsFinishedInFrozenMode2",2);
-				PlayerPrefs.SetInt("CurrentlyPlayingKillorGetKilled",3);
+				PlayerPrefs.SetInt("CurrentlyPlayingKillorGetKilled",1);
+				PlayerPrefs.SetInt("CurrentlyPlayingFrozenMode2",2);
+				PlayerPrefs.SetInt("CurrentlyPlayingAngryWolfs",3);
 			}
 		// Int Random.Range excludes the upper bound, so this gives 0 or 1.
 		RandomNumberForText=Random.Range(0,2);

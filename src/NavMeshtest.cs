@@ -17,10 +17,10 @@ public class NavMeshtest : MonoBehaviour
 		
 	}
 
-	// Update is called once per frame
-	void Update ()
+	// FixedUpdate is called once per physics step
+	void FixedUpdate ()
 	{
-		// Pushes forward with force 100 every frame. Needs a Rigidbody on this object.
+		// Pushes forward with force 100 every physics step. Needs a Rigidbody on this object.
 		GetComponent<Rigidbody> ().AddForce (transform.forward * 100f);
 	}
 }

@@ -210,6 +210,14 @@ public class PhotoScripLoader : MonoBehaviour
 						
 						//male  ****************************						
 						if(PlayerPrefs.GetInt ("SelectedCharacter") == 2) {
+								for (int i = 0; i < Images.Length; i++) {	
+									Images [i].gameObject.GetComponent<SpriteRenderer> ().enabled = false;	
+								}
+								
+								for (int i = 0; i < Images1.Length; i++) {	
+									Images1 [i].gameObject.GetComponent<SpriteRenderer> ().enabled = false;	
+								}
+								
 								if (PlayerPrefs.GetInt ("ImageNumber") == 0) {
 									Images [4].gameObject.GetComponent<SpriteSize> ().enabled = true;
 									Images [4].gameObject.GetComponent<SpriteRenderer> ().enabled = true;

@@ -355,12 +355,16 @@ public class PlayerprefsScript : MonoBehaviour {
         }
 
 
-        // These three have no HasKey guard, so they are reset to 0 on every launch and a saved
-        // setting never lasts into the next one. SelectChar plays its button sound only when
-        // SoundOn is 0.
-        PlayerPrefs.SetInt("MusicOn", 0);
+        // Music and sound are seeded once, so the player's choice lasts into the next launch;
+        // CallInstructionImg is reset to 0 on every launch. SelectChar plays its button sound
+        // only when SoundOn is 0.
+        if (!PlayerPrefs.HasKey("MusicOn")) {
+            PlayerPrefs.SetInt("MusicOn", 0);
+        }
 
-        PlayerPrefs.SetInt("SoundOn", 0);
+        if (!PlayerPrefs.HasKey("SoundOn")) {
+            PlayerPrefs.SetInt("SoundOn", 0);
+        }
 
         PlayerPrefs.SetInt("CallInstructionImg", 0);
 

@@ -82,7 +82,7 @@ public class SelectRegion : MonoBehaviour {
 		} else {
 			Mode3Img.gameObject.SetActive (true);
 		}
-		if (PlayerPrefs.GetInt ("NoOfLevelsFinishedInFrozenZone") < 9) {
+		if (PlayerPrefs.GetInt ("NoOfLevelsFinishedInFrozenZone") < 10) {
 			Mode4Img.gameObject.SetActive (false);
 		} else {
 			Mode4Img.gameObject.SetActive (true);

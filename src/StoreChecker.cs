@@ -29,7 +29,8 @@ public class StoreChecker : MonoBehaviour {
 	void OnDisable(){
 	Debug.Log("disable");
 
-	// Assumes the chosen panel has an iTween component.
+	// As in afterdelay, a panel without an iTween component has no tween to stop.
+	if(Panels[RandomANum].gameObject.GetComponent<iTween>())
 	Panels[RandomANum].gameObject.GetComponent<iTween>().enabled =false;
 	Panels[RandomANum].enabled =false;
 

@@ -51,6 +51,9 @@ public class vSliderRam : MonoBehaviour {
 		int count = Input.touchCount;
 		if (Input.touchCount > 0) 
 		{
+			// A lifted earlier finger moves the tracked one down the touch list.
+			if(touchid >= Input.touchCount)
+				touchid = Input.touchCount - 1;
 			for(int tcount = 0; tcount < Input.touchCount; tcount++){
 			Rect thumbBounderies = SliderThumb.GetScreenRect();
 				if(thumbBounderies.Contains(Input.GetTouch(tcount).position))
@@ -65,9 +68,10 @@ public class vSliderRam : MonoBehaviour {
 				TouchController tt=GameObject.FindWithTag("MainCamera").GetComponent<TouchController>();
 				if(tt)
 				{tt.ZoomSlidebgClicking=true;}
+				if(!canMove)
 				touchid=tcount;
 			}
-			else
+			else if(tcount == 0)
 				{
 					TouchController tt=GameObject.FindWithTag("MainCamera").GetComponent<TouchController>();
 					tt.ZoomSlidebgClicking=false;

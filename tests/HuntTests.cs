@@ -150,6 +150,16 @@ public class HuntTests : GameTest
 		Assert.Equal(2, Int("ForTheFinalLungShot"));
 		Assert.False(lungs.activeSelf);
 		Assert.Same(task.NormalAnimalTex, deer.GetComponent<SkinnedMeshRenderer>().material);
+
+		thumb = Host.ScreenPoint(slider.SliderThumb.gameObject);
+		Host.Touch(new Touch { position = thumb, phase = TouchPhase.Ended });
+		Vector2 away = new Vector2(900, 400);
+		Host.Touch(new Touch { position = away, phase = TouchPhase.Began }, new Touch { position = thumb, phase = TouchPhase.Began });
+		Host.Touch(new Touch { position = away, phase = TouchPhase.Ended }, new Touch { position = thumb, phase = TouchPhase.Stationary });
+		float held = slider.SliderThumb.transform.position.y;
+		Host.Touch(new Touch { position = thumb + new Vector2(300, -100), phase = TouchPhase.Moved });
+		Assert.Equal(held - 100 / 800f, slider.SliderThumb.transform.position.y, 3);
+		Assert.Equal(facing, cam.transform.rotation);
 	}
 
 	[Fact]

@@ -169,6 +169,12 @@ public class MotionTests : GameTest
 		holder.SetActive(false);
 		Assert.False(shown.enabled);
 		Assert.False(shown.GetComponent<iTween>().enabled);
+
+		foreach (ScaleObj panel in checker.Panels) UnityEngine.Object.DestroyImmediate(panel.GetComponent<iTween>());
+		holder.SetActive(true);
+		shown = System.Array.Find(checker.Panels, p => p.enabled);
+		holder.SetActive(false);
+		Assert.False(shown.enabled);
 	}
 
 	[Fact]

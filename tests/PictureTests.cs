@@ -75,6 +75,9 @@ public class PictureTests : GameTest
 		Host.Run(0.04f);
 		Assert.Equal(new[] { false, false, false, false, false, true, false, false }, shown());
 		Assert.True(photo.Images[5].GetComponent<SpriteSize>().enabled);
+		Set("ImageNumber", 3);
+		Host.Frame();
+		Assert.Equal(new[] { false, false, false, false, false, false, false, true }, shown());
 	}
 }
 

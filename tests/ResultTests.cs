@@ -131,6 +131,12 @@ public class ResultTests : GameTest
 		Host.Run(0.6f);
 		Assert.Equal("Loading 1", Level);
 		Assert.Equal("BonusLevel", LoadingNew1.LevelToLoad);
+
+		Set("SelectedFreeMode", 0, "NoOfLevelsFinishedInMode2", 0);
+		OpenResults();
+		Host.Tap(GameObject.Find("NextBtn"));
+		Host.Run(0.6f);
+		Assert.Equal("Mode1LevelSelection", Level);
 	}
 
 	[Fact]

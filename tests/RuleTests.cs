@@ -31,8 +31,10 @@ public class RuleTests : GameTest
 			Assert.Equal(2, Int("CurrentlyPlayingWaterZone"));
 			Assert.Equal(1, Int("CurrentlyPlayingFrozenZone"));
 			Assert.Equal(0, Int("CurrentlyPlayingHelicopterMode"));
-			Assert.Equal(3, Int("CurrentlyPlayingKillorGetKilled"));
-			Assert.Equal(2, Int("NoOfLevelsFinishedInFrozenMode2"));
+			Assert.Equal(1, Int("CurrentlyPlayingKillorGetKilled"));
+			Assert.Equal(2, Int("CurrentlyPlayingFrozenMode2"));
+			Assert.Equal(3, Int("CurrentlyPlayingAngryWolfs"));
+			Assert.Equal(10, Int("NoOfLevelsFinishedInFrozenMode2"));
 		}
 		Assert.Equal("LevelSelection", Level);
 	}
@@ -105,11 +107,13 @@ public class RuleTests : GameTest
 	public void NextLoadsTheLevelOfThePlayingMode()
 	{
 		Ads();
-		Set("Energy", 5, "SelectedGunNumeberIs", 1, "CurrentlyPlayingMode2", 1);
+		Set("Energy", 5, "SelectedGunNumeberIs", 1, "CurrentlyPlayingMode1", 3, "CurrentlyPlayingMode2", 1);
 		ScreenTests.OpenGuns();
 		Host.Tap(GameObject.Find("NextBtn"));
 		Host.Run(0.6f);
 		Assert.Equal("Mode2WildLife", LoadingNew1.LevelToLoad);
+		Assert.Equal(4, Int("Energy"));
+		Assert.Equal(3, Int("CurrentlyPlayingMode1"));
 		Set("CurrentlyPlayingMode2", 2, "CurrentlyPlayingJeepMode", 1);
 		ScreenTests.OpenGuns();
 		Host.Tap(GameObject.Find("NextBtn"));

@@ -36,7 +36,7 @@ public class ScreenTests : GameTest
 		Host.MouseUp(level2 + new Vector2(10, 0));
 		Assert.Equal("Mode1LevelSelection", Level);
 		Host.Tap(GameObject.Find("Level4ImgRegion0"));
-		Assert.True(Logged("Store.Purchase: item 2 unpaid"));
+		Assert.Single(Host.Log.FindAll(l => l == "Store.Purchase: item 2 unpaid"));
 		Assert.Equal(2, Int("NoOfLevelsFinishedInMode1"));
 		Host.Tap(level2);
 		Assert.Equal(1, Int("SelectedLevelNo"));
@@ -117,6 +117,16 @@ public class ScreenTests : GameTest
 		Assert.Equal("LevelSelection", Level);
 		Assert.Equal(1, Int("TanzaniaMode"));
 		Assert.Equal(0, Int("MozambiqueMode") + Int("Namibia") + Int("SouthAfrica") + Int("Canada"));
+
+		Set("NoOfLevelsFinishedInFrozenZone", 9);
+		Assert.False(OpenRegions().Mode4Img.activeSelf);
+		Set("NoOfLevelsFinishedInFrozenZone", 10);
+		screen = OpenRegions();
+		screen.Mode4Img.AddComponent<BoxCollider2D>();
+		screen.Mode4Img.transform.position = new Vector3(0, 3, 0);
+		Host.Tap(screen.Mode4Img);
+		Host.Run(0.6f);
+		Assert.Equal(1, Int("Namibia"));
 
 		screen = OpenRegions();
 		Host.Tap(screen.EnergyBg.gameObject);

@@ -28,8 +28,8 @@ public class StartTests : GameTest
 		File.Delete(file);
 		Assert.Equal(500, Int("TotalScore"));
 		Assert.Equal(3, Int("Energy"));
-		Assert.Equal(0, Int("SoundOn"));
-		Assert.Equal(0, Int("MusicOn"));
+		Assert.Equal(1, Int("SoundOn"));
+		Assert.Equal(1, Int("MusicOn"));
 		Assert.Equal(0, Int("CallInstructionImg"));
 	}
 
