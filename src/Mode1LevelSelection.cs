@@ -474,9 +474,9 @@ public class Mode1LevelSelection : MonoBehaviour {
 						// finished count: with 2 finished, Level3 stores 2 and goes to GunChange,
 						// while Level4 stores 3 and opens the purchase instead.
 						PlayerPrefs.SetInt("SelectedLevelNo",i-1);
-						// With nothing finished, one-based i beyond the first level opens the
+						// With nothing finished, a one-based i beyond the first level opens the
 						// unlock purchase; once a level is finished, NextBtnAction below opens it.
-						if (i > PlayerPrefs.GetInt("NoOfLevelsFinishedInMode1")+1 && PlayerPrefs.GetInt("NoOfLevelsFinishedInMode1") == 0) {
+						if (PlayerPrefs.GetInt("NoOfLevelsFinishedInMode1") == 0 && i > 1) {
 							Debug.Log("open store");
 							AdManager.instance.BuyItem(2,true);
 						}

@@ -78,8 +78,8 @@ public class vSliderRam : MonoBehaviour {
 			}
 			
 
-			// canMove stays set until the tracked touch ends or is cancelled, so a drag continues outside the
-			// thumb.
+			// canMove stays set until the tracked touch ends or is cancelled, so a drag continues
+			// outside the thumb.
 			if(canMove == true){
 				moveThumb(new Vector2(Input.GetTouch(touchid).position.x/Screen.width, Input.GetTouch(touchid).position.y/Screen.height));
 				if(Input.GetTouch(touchid).phase == TouchPhase.Ended || Input.GetTouch(touchid).phase == TouchPhase.Canceled) {
