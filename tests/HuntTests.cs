@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.AI;
 using Xunit;
 
-/// <summary>Jobs 13, 14 and 20: shooting, the animals and the tutorial.</summary>
+/// <summary>Shooting, the animals and the tutorial.</summary>
 public class HuntTests : GameTest
 {
 	/// <summary>"Player" with its camera (the main one, looking along z) and its gun.</summary>
@@ -43,7 +43,7 @@ public class HuntTests : GameTest
 	}
 
 	[Fact]
-	public void Job13_ShotsThroughTheLevelsButtonsKillTheAnimalsAndCompleteTheLevel()
+	public void ShotsThroughTheLevelsButtonsKillTheAnimalsAndCompleteTheLevel()
 	{
 		Ads();
 		Set("CurrentlyPlayingMode1", 1, "SelectedLevelNo", 0, "NoOfLevelsFinishedInMode1", 0, "SelectedFreeMode", 0, "TotalScore", 50);
@@ -163,7 +163,7 @@ public class HuntTests : GameTest
 	}
 
 	[Fact]
-	public void Job14_AnimalsWanderRunWhenAlertedAndCreepToAttack()
+	public void AnimalsWanderRunWhenAlertedAndCreepToAttack()
 	{
 		Gun gun = Player().GetComponentInChildren<Gun>();
 		GameObject goal = new GameObject("Goal");
@@ -213,7 +213,7 @@ public class HuntTests : GameTest
 	}
 
 	[Fact]
-	public void Job20_TutorialGoesFromNextThroughZoomAndShootToTheResults()
+	public void TutorialGoesFromNextThroughZoomAndShootToTheResults()
 	{
 		Host.Open("IntroLevel");
 		GunHanddle hands = Player();

@@ -2,11 +2,11 @@ using System;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 9-11, 15, 16 and 24: energy, the free gift, level setup, failing and the bonus level.</summary>
+/// <summary>Energy, the free gift, level setup, failing and the bonus level.</summary>
 public class LevelTests : GameTest
 {
 	[Fact]
-	public void Job9_EnergyRefillsOneAMinuteUpToTen()
+	public void EnergyRefillsOneAMinuteUpToTen()
 	{
 		Set("Energy", 8);
 		new GameObject("Energy").AddComponent<EnergyCalculator>();
@@ -26,7 +26,7 @@ public class LevelTests : GameTest
 	}
 
 	[Fact]
-	public void Job10_FreeGiftCountsDownOnceAndSurvivesLoads()
+	public void FreeGiftCountsDownOnceAndSurvivesLoads()
 	{
 		Set("CallFreeGift", 1);
 		FreeGiftScript gift = new GameObject("FreeGift").AddComponent<FreeGiftScript>();
@@ -46,7 +46,7 @@ public class LevelTests : GameTest
 	}
 
 	[Fact]
-	public void Job11_OnlyTheSelectedLevelIsSwitchedOn()
+	public void OnlyTheSelectedLevelIsSwitchedOn()
 	{
 		Set("NoOfLevelsFinishedInMode1", 2, "SelectedLevelNo", 3, "SelectedFreeMode", 0);
 		Type[] bySelected = { typeof(LevelInstiatianterMode1), typeof(LevelInstantiaterMode2), typeof(LevelInstSafariMode),
@@ -92,7 +92,7 @@ public class LevelTests : GameTest
 	}
 
 	[Fact]
-	public void Job15_LevelFailsByTimeUnlessWon()
+	public void LevelFailsByTimeUnlessWon()
 	{
 		Set("CanlevelFail", 0);
 		MakeLevelFail fail = OpenTimedLevel("SafariMode");
@@ -142,7 +142,7 @@ public class LevelTests : GameTest
 	}
 
 	[Fact]
-	public void Job16_AnAnimalReachingThePlayerFailsTheLevelOnce()
+	public void AnAnimalReachingThePlayerFailsTheLevelOnce()
 	{
 		Set("CanlevelFail", 0);
 		Host.Open("Mode2WildLife");
@@ -179,7 +179,7 @@ public class LevelTests : GameTest
 	}
 
 	[Fact]
-	public void Job24_BonusTimerWaitsForTheStartAndTheLateAnimalAppears()
+	public void BonusTimerWaitsForTheStartAndTheLateAnimalAppears()
 	{
 		Set("CanStartBonusLevel", 0);
 		MakeBonusLevelComplete bonus = new GameObject("Bonus").AddComponent<MakeBonusLevelComplete>();

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 26-30: drag views, camera and world motion, the store panel, shells and the button check.</summary>
+/// <summary>Drag views, camera and world motion, the store panel, shells and the button check.</summary>
 public class MotionTests : GameTest
 {
 	static T Slider<T>(float min, float max) where T : MonoBehaviour
@@ -20,7 +20,7 @@ public class MotionTests : GameTest
 	}
 
 	[Fact]
-	public void Job26_DragViewsMoveByTheirFactorsGlideAndStayInLimits()
+	public void DragViewsMoveByTheirFactorsGlideAndStayInLimits()
 	{
 		Set("Gun1Buyed", 1);
 		Move strip = Slider<Move>(10, -10);
@@ -86,7 +86,7 @@ public class MotionTests : GameTest
 	}
 
 	[Fact]
-	public void Job27_CameraAndWorldMoveAsTheirCommentsSay()
+	public void CameraAndWorldMoveAsTheirCommentsSay()
 	{
 		Cam();
 		GameObject path = new GameObject("Path");
@@ -146,7 +146,7 @@ public class MotionTests : GameTest
 	}
 
 	[Fact]
-	public void Job28_StorePanelShowsOnePanelAndStartsItsTweenLater()
+	public void StorePanelShowsOnePanelAndStartsItsTweenLater()
 	{
 		GameObject holder = new GameObject("Store");
 		holder.SetActive(false);
@@ -178,7 +178,7 @@ public class MotionTests : GameTest
 	}
 
 	[Fact]
-	public void Job29_ShellDropPlaysASoundAndLeavesAnEffectForThreeSeconds()
+	public void ShellDropPlaysASoundAndLeavesAnEffectForThreeSeconds()
 	{
 		GameObject spark = new GameObject("Spark");
 		GameObject ground = new GameObject("Ground");
@@ -207,7 +207,7 @@ public class MotionTests : GameTest
 	}
 
 	[Fact]
-	public void Job30_ButtonCheckLogsOnlyForAPressInside()
+	public void ButtonCheckLogsOnlyForAPressInside()
 	{
 		Testing check = new GameObject("Check").AddComponent<Testing>();
 		check.ClaimBtn = new GameObject("ClaimBtn").AddComponent<GUITexture>();

@@ -2,11 +2,11 @@ using System;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 21-23 and 25: the character, its picture, the saved screenshot and the name.</summary>
+/// <summary>The character, its picture, the saved screenshot and the name.</summary>
 public class PictureTests : GameTest
 {
 	[Fact]
-	public void Job21_CharacterPickIsSavedAndContinueFollows()
+	public void CharacterPickIsSavedAndContinueFollows()
 	{
 		Cam();
 		SelectChar select = Script<SelectChar>();
@@ -42,7 +42,7 @@ public class PictureTests : GameTest
 	}
 
 	[Fact]
-	public void Job22_OnlyTheChosenCharactersPictureShowsOnPictureLevels()
+	public void OnlyTheChosenCharactersPictureShowsOnPictureLevels()
 	{
 		Host.Open("LevelComplete");
 		Set("IntroLevelIsDone", 1, "SelectedImage", 0, "SelectedCharacter", 1, "ImageNumber", 2);
@@ -84,7 +84,7 @@ public class PictureTests : GameTest
 public class NameAndScreenshotTests : GameTest
 {
 	[Fact]
-	public void Job23_SavedScreenshotBecomesTheTextureOnCompletionLevels()
+	public void SavedScreenshotBecomesTheTextureOnCompletionLevels()
 	{
 		byte[] png = { 137, 80, 78, 71, 13, 10, 26, 10, 0, 0, 0, 13, 73, 72, 68, 82, 0, 0, 0, 64, 0, 0, 0, 48, 8, 6, 0, 0, 0 };
 		Set("saveAs", Convert.ToBase64String(png), "saveAs_w", 64, "saveAs_h", 48);
@@ -104,7 +104,7 @@ public class NameAndScreenshotTests : GameTest
 	}
 
 	[Fact]
-	public void Job25_NameEntryKeepsSixCharactersAndShowsTheKeyboardText()
+	public void NameEntryKeepsSixCharactersAndShowsTheKeyboardText()
 	{
 		EnterYourName field = new GameObject("Name").AddComponent<EnterYourName>();
 		field.newString = "";

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 12 and 17-19: the in-level manager, the level-complete popup, results and fail screens.</summary>
+/// <summary>The in-level manager, the level-complete popup, results and fail screens.</summary>
 public class ResultTests : GameTest
 {
 	internal static GameManagerMode1 OpenHunt(string level)
@@ -13,7 +13,7 @@ public class ResultTests : GameTest
 	}
 
 	[Fact]
-	public void Job12_InLevelManagerPausesRetriesAndRecordsProgressOnce()
+	public void InLevelManagerPausesRetriesAndRecordsProgressOnce()
 	{
 		Ads();
 		Set("Energy", 1);
@@ -60,7 +60,7 @@ public class ResultTests : GameTest
 	}
 
 	[Fact]
-	public void Job17_LevelCompletePopupShowsItsTextsAndContinues()
+	public void LevelCompletePopupShowsItsTextsAndContinues()
 	{
 		Set("IntroLevelIsDone", 0);
 		LevelCompleteBefore popup = Script<LevelCompleteBefore>();
@@ -91,7 +91,7 @@ public class ResultTests : GameTest
 	}
 
 	[Fact]
-	public void Job18_ResultsPayTheLevelAndMoveOn()
+	public void ResultsPayTheLevelAndMoveOn()
 	{
 		Ads();
 		Set("TotalScore", 100, "TotalBadges", 1, "SelectedFreeMode", 0, "CanAddTheScore", 0, "NoOfLevelsFinishedInMode1", 3);
@@ -140,7 +140,7 @@ public class ResultTests : GameTest
 	}
 
 	[Fact]
-	public void Job19_FailScreenShowsTheTotalsAndOffersAVideo()
+	public void FailScreenShowsTheTotalsAndOffersAVideo()
 	{
 		Ads();
 		Set("TotalScore", 300, "TotalBadges", 6, "NoOfLevelsFinishedInMode2", 7);

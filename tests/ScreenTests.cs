@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.Advertisements;
 using Xunit;
 
-/// <summary>Jobs 5-8: level selection, region selection, gun selection and the energy store.</summary>
+/// <summary>Level selection, region selection, gun selection and the energy store.</summary>
 public class ScreenTests : GameTest
 {
 	static Mode1LevelSelection OpenLevels()
@@ -22,7 +22,7 @@ public class ScreenTests : GameTest
 	}
 
 	[Fact]
-	public void Job5_LevelSelectionPicksLevelsAndOpensTheEnergyPanel()
+	public void LevelSelectionPicksLevelsAndOpensTheEnergyPanel()
 	{
 		Ads();
 		Set("NoOfLevelsFinishedInMode1", 2, "CurrentlyPlayingMode1", 1, "FirstTimeCameToLevelSelection", 1, "SelectedGunNumeberIs", 0);
@@ -84,7 +84,7 @@ public class ScreenTests : GameTest
 	}
 
 	[Fact]
-	public void Job6_RegionSelectionFollowsTheFinishedCounts()
+	public void RegionSelectionFollowsTheFinishedCounts()
 	{
 		Set("NoOfLevelsFinishedInMode1", 3, "Energy", 1);
 		SelectRegion screen = OpenRegions();
@@ -161,7 +161,7 @@ public class ScreenTests : GameTest
 	}
 
 	[Fact]
-	public void Job7_GunSelectionStartsTheHuntForOneEnergy()
+	public void GunSelectionStartsTheHuntForOneEnergy()
 	{
 		Ads();
 		Set("SelectedGunNumeberIs", 2, "Energy", 3, "CurrentlyPlayingMode1", 1);
@@ -227,7 +227,7 @@ public class ScreenTests : GameTest
 	}
 
 	[Fact]
-	public void Job8_EnergyStoreTradesBadgesAndReturnsWhereItCameFrom()
+	public void EnergyStoreTradesBadgesAndReturnsWhereItCameFrom()
 	{
 		new GameObject("Energy").AddComponent<EnergyCalculator>();
 		Set("Energy", 2, "TotalBadges", 30);

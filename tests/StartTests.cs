@@ -3,11 +3,11 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Jobs 1-4: seeding, splash, menu and loading screens.</summary>
+/// <summary>Seeding, splash, menu and loading screens.</summary>
 public class StartTests : GameTest
 {
 	[Fact]
-	public void Job1_SavedProgressIsSeededOnFirstLaunchAndKeptAfter()
+	public void SavedProgressIsSeededOnFirstLaunchAndKeptAfter()
 	{
 		string file = Path.Combine(Path.GetTempPath(), "prefs-" + System.Guid.NewGuid() + ".json");
 		Host.Reset(file);
@@ -34,7 +34,7 @@ public class StartTests : GameTest
 	}
 
 	[Fact]
-	public void Job2_SplashLoadsTheMenuTwoSecondsLater()
+	public void SplashLoadsTheMenuTwoSecondsLater()
 	{
 		LoadingNew.LevelToLoad = "Mode1";
 		new GameObject("Loading").AddComponent<LoadingNew>();
@@ -57,7 +57,7 @@ public class StartTests : GameTest
 	}
 
 	[Fact]
-	public void Job3_MainMenuButtonsReachTheirScreensAndServices()
+	public void MainMenuButtonsReachTheirScreensAndServices()
 	{
 		Ads();
 		Set("CurrentlyPlayingMode1", 0);
@@ -116,7 +116,7 @@ public class StartTests : GameTest
 	}
 
 	[Fact]
-	public void Job4_LoadingScreensClimbToAHundredAndLoadTheLevel()
+	public void LoadingScreensClimbToAHundredAndLoadTheLevel()
 	{
 		Time.timeScale = 0f;
 		LoadingNew1 loading = Script<LoadingNew1>();
