@@ -187,10 +187,10 @@ public class Enemy : MonoBehaviour {
 			}
 		if(TempBoolForGunInst)
 		{
-			Gun tt=GameObject.Find("Player").GetComponentInChildren<Gun>();
+			Gun playerGun=GameObject.Find("Player").GetComponentInChildren<Gun>();
 			// Alerting starts 0.5 s plus TimeForAlertingTheAnimal after the player's first hit.
 			// The flag makes it happen once.
-			if(tt.NoofBulletsHit>=1&&TempboolForAlerting==false)
+			if(playerGun.NoofBulletsHit>=1&&TempboolForAlerting==false)
 			{
 				Invoke("AlertTheAnimal1",0.5f);
 				TempboolForAlerting=true;

@@ -121,7 +121,7 @@ public class Menu : MonoBehaviour {
 	    }
 	}
 	
-	void OnApplicationPause(bool a=false){
+	void OnApplicationPause(bool pauseStatus=false){
 	}
 	
 	

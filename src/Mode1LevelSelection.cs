@@ -345,20 +345,20 @@ public class Mode1LevelSelection : MonoBehaviour {
 		// Buttons react on release, not on press. A single raycast is tested against each known
 		// object name.
 		if (Input.GetMouseButtonUp (0)) {
-			Ray ray21 = Camera.main.ScreenPointToRay (Input.mousePosition);
-			Debug.DrawRay (ray21.origin, ray21.direction * 10, Color.red);
-			RaycastHit2D hit21 = Physics2D.Raycast (ray21.origin, ray21.direction);
+			Ray ray = Camera.main.ScreenPointToRay (Input.mousePosition);
+			Debug.DrawRay (ray.origin, ray.direction * 10, Color.red);
+			RaycastHit2D hit = Physics2D.Raycast (ray.origin, ray.direction);
 			
-			if (hit21 && hit21.collider.gameObject.name == "Region0" && hit21.collider.gameObject.activeInHierarchy && !BalckBgTex.isActiveAndEnabled) {
+			if (hit && hit.collider.gameObject.name == "Region0" && hit.collider.gameObject.activeInHierarchy && !BalckBgTex.isActiveAndEnabled) {
 				Debug.Log ("Clicked The Region");
 				PlayerAtWhichState = "SelectLevel";
-				iTween.PunchScale (hit21.collider.gameObject, iTween.Hash ("x", 0.1, "y", 0.1, "time", 0.5));
+				iTween.PunchScale (hit.collider.gameObject, iTween.Hash ("x", 0.1, "y", 0.1, "time", 0.5));
 				// The delay lets the punch animation play before the levels are shown.
 				Invoke ("RegionBtnAction", 0.5f);
 			}
 			
-			if (hit21 && hit21.collider.gameObject.name == "NextBtn" && hit21.collider.gameObject.activeInHierarchy) {
-				iTween.PunchScale (hit21.collider.gameObject, iTween.Hash ("x", 0.1, "y", 0.1, "time", 0.5));
+			if (hit && hit.collider.gameObject.name == "NextBtn" && hit.collider.gameObject.activeInHierarchy) {
+				iTween.PunchScale (hit.collider.gameObject, iTween.Hash ("x", 0.1, "y", 0.1, "time", 0.5));
 				
 				// A SoundOn value of 0 is the state in which the click sound plays.
 				if(PlayerPrefs.GetInt("SoundOn")==0){
@@ -370,48 +370,48 @@ public class Mode1LevelSelection : MonoBehaviour {
 			}
 			
 	
-			if (hit21&&hit21.collider.gameObject.name=="GetMoreEnergy"&&hit21.collider.gameObject.activeInHierarchy){
+			if (hit&&hit.collider.gameObject.name=="GetMoreEnergy"&&hit.collider.gameObject.activeInHierarchy){
 				Debug.Log("Clicked The Region");
-				iTween.PunchScale(hit21.collider.gameObject,iTween.Hash("x",0.1,"y",0.1,"time",0.5));
+				iTween.PunchScale(hit.collider.gameObject,iTween.Hash("x",0.1,"y",0.1,"time",0.5));
 			}
 			
-			if (hit21 && hit21.collider.gameObject.name == "SettingsBtn" && hit21.collider.gameObject.activeInHierarchy && !BalckBgTex.isActiveAndEnabled) {
+			if (hit && hit.collider.gameObject.name == "SettingsBtn" && hit.collider.gameObject.activeInHierarchy && !BalckBgTex.isActiveAndEnabled) {
 				PlayerPrefs.SetString ("FromMode1LevelSel","MovedToSettingsFrmMode1LevelSel");
-				iTween.PunchScale (hit21.collider.gameObject, iTween.Hash ("x", 0.1, "y", 0.1, "time", 0.5));
+				iTween.PunchScale (hit.collider.gameObject, iTween.Hash ("x", 0.1, "y", 0.1, "time", 0.5));
 				// The scene loads at once, so the punch animation started above is not seen.
 				Application.LoadLevel ("SettingsScene");
 			}
 			
-			if (hit21 && hit21.collider.gameObject.name == "BackBtn" && hit21.collider.gameObject.activeInHierarchy) {
+			if (hit && hit.collider.gameObject.name == "BackBtn" && hit.collider.gameObject.activeInHierarchy) {
 				Debug.Log ("Clicked The Region");
-				iTween.PunchScale (hit21.collider.gameObject, iTween.Hash ("x", 0.1, "y", 0.1, "time", 0.5));
+				iTween.PunchScale (hit.collider.gameObject, iTween.Hash ("x", 0.1, "y", 0.1, "time", 0.5));
 				// Delayed by the same 0.5 s as the punch animation.
 				Invoke ("BackBtnAction", 0.5f);
 			}
 			
-			if (hit21 && hit21.collider.gameObject.name == "unlockLevelsBtn" && hit21.collider.gameObject.activeInHierarchy) {
+			if (hit && hit.collider.gameObject.name == "unlockLevelsBtn" && hit.collider.gameObject.activeInHierarchy) {
 				Debug.Log ("Clicked The Region");
-				iTween.PunchScale (hit21.collider.gameObject, iTween.Hash ("x", 0.1, "y", 0.1, "time", 0.5));
+				iTween.PunchScale (hit.collider.gameObject, iTween.Hash ("x", 0.1, "y", 0.1, "time", 0.5));
 				Invoke ("UnlockLevelsAction", 0.5f);
 			}
 			
-			if (hit21 && hit21.collider.gameObject.name == "Rateit" && hit21.collider.gameObject.activeInHierarchy) {
+			if (hit && hit.collider.gameObject.name == "Rateit" && hit.collider.gameObject.activeInHierarchy) {
 				Application.OpenURL("market://details?id=com.daldalor.hunt3d");
-				iTween.PunchScale (hit21.collider.gameObject, iTween.Hash ("x", 0.1, "y", 0.1, "time", 0.5));
+				iTween.PunchScale (hit.collider.gameObject, iTween.Hash ("x", 0.1, "y", 0.1, "time", 0.5));
 			}
 
-			if (hit21 && hit21.collider.gameObject.name == "Closeit" && hit21.collider.gameObject.activeInHierarchy) {
-				iTween.PunchScale (hit21.collider.gameObject, iTween.Hash ("x", 0.1, "y", 0.1, "time", 0.5));
+			if (hit && hit.collider.gameObject.name == "Closeit" && hit.collider.gameObject.activeInHierarchy) {
+				iTween.PunchScale (hit.collider.gameObject, iTween.Hash ("x", 0.1, "y", 0.1, "time", 0.5));
 				Invoke ("RateitAction", 0.5f);
 			}
 			
-			if (hit21 && hit21.collider.gameObject.name == "ShareClose" && hit21.collider.gameObject.activeInHierarchy) {
-				iTween.PunchScale (hit21.collider.gameObject, iTween.Hash ("x", 0.1, "y", 0.1, "time", 0.5));
+			if (hit && hit.collider.gameObject.name == "ShareClose" && hit.collider.gameObject.activeInHierarchy) {
+				iTween.PunchScale (hit.collider.gameObject, iTween.Hash ("x", 0.1, "y", 0.1, "time", 0.5));
 				Invoke ("ShareCloseAction", 0.5f);
 			}
 			
-			if (hit21 && hit21.collider.gameObject.name == "Sharebtn" && hit21.collider.gameObject.activeInHierarchy) {
-				iTween.PunchScale (hit21.collider.gameObject, iTween.Hash ("x", 0.1, "y", 0.1, "time", 0.5));
+			if (hit && hit.collider.gameObject.name == "Sharebtn" && hit.collider.gameObject.activeInHierarchy) {
+				iTween.PunchScale (hit.collider.gameObject, iTween.Hash ("x", 0.1, "y", 0.1, "time", 0.5));
 				Invoke ("ShareBtnAction", 0.5f);
 			}
 			
@@ -441,11 +441,11 @@ public class Mode1LevelSelection : MonoBehaviour {
 		// only in that case.
 		if (CurrentCount == 1) {
 			if (Input.GetMouseButtonDown(0)) {
-				Ray ray211 = Camera.main.ScreenPointToRay(Input.mousePosition);	
-				RaycastHit2D hit211 = Physics2D.Raycast(ray211.origin, ray211.direction);	
+				Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);	
+				RaycastHit2D hit = Physics2D.Raycast(ray.origin, ray.direction);	
 				for (int i=0; i<=LevelsIn1stMode.Length; i++)
 				{
-					if(hit211 && hit211.collider.gameObject.name=="Level" + i + "ImgRegion0" && hit211.collider.gameObject.activeInHierarchy) 
+					if(hit && hit.collider.gameObject.name=="Level" + i + "ImgRegion0" && hit.collider.gameObject.activeInHierarchy) 
 					{
 						// Records a press on a level image. The matching release only acts if this
 						// was set and the pointer has not moved too far.
@@ -464,12 +464,12 @@ public class Mode1LevelSelection : MonoBehaviour {
 					CanClick = false;	
 				}
 				
-				Ray ray211 = Camera.main.ScreenPointToRay(Input.mousePosition);	
-				Debug.DrawRay(ray211.origin, ray211.direction*10,Color.red);	
-				RaycastHit2D hit211 = Physics2D.Raycast(ray211.origin, ray211.direction);				
+				Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);	
+				Debug.DrawRay(ray.origin, ray.direction*10,Color.red);	
+				RaycastHit2D hit = Physics2D.Raycast(ray.origin, ray.direction);				
 				for (int i=0; i<=LevelsIn1stMode.Length; i++){
-					if (hit211 && hit211.collider.gameObject.name=="Level" + i + "ImgRegion0" && hit211.collider.gameObject.activeInHierarchy && CanClick) {
-						Debug.Log(i + " : " + hit211.collider.gameObject.name + " :: " + PlayerPrefs.GetInt("NoOfLevelsFinishedInMode1"));
+					if (hit && hit.collider.gameObject.name=="Level" + i + "ImgRegion0" && hit.collider.gameObject.activeInHierarchy && CanClick) {
+						Debug.Log(i + " : " + hit.collider.gameObject.name + " :: " + PlayerPrefs.GetInt("NoOfLevelsFinishedInMode1"));
 						// Stores the level as zero-based. NextBtnAction compares it with the
 						// finished count: with 2 finished, Level3 stores 2 and goes to GunChange,
 						// while Level4 stores 3 and opens the purchase instead.
@@ -483,15 +483,15 @@ public class Mode1LevelSelection : MonoBehaviour {
 						
 						// With nothing finished, only Level1 leads on. It goes through
 						// NextBtnAction with SelectedLevelNo 0.
-						if(PlayerPrefs.GetInt("NoOfLevelsFinishedInMode1") == 0 && hit211.collider.gameObject.name == "Level1ImgRegion0"){
+						if(PlayerPrefs.GetInt("NoOfLevelsFinishedInMode1") == 0 && hit.collider.gameObject.name == "Level1ImgRegion0"){
 							PlayerPrefs.SetInt ("SelectedFreeMode",0);
 							if (PlayerPrefs.GetInt ("FirstTimeCameToLevelSelection") == 0) {
 								SelectLevelHelpTex.enabled = false;
 								SelectLevelText.enabled = false;
 							}
-							Debug.Log (hit211.collider.gameObject.name);
+							Debug.Log (hit.collider.gameObject.name);
 							
-							ClickedLevelNo = hit211.collider.gameObject.name;
+							ClickedLevelNo = hit.collider.gameObject.name;
 							// Reads only the sixth character of a name such as "Level3ImgRegion0",
 							// which is '3', and subtracts one to give the zero-based index 2. Only
 							// the first digit after "Level" is read.
@@ -499,7 +499,7 @@ public class Mode1LevelSelection : MonoBehaviour {
 							MakeMode1AnimalsVisibleFalse ();
 							HighlightedTexVisibleFalse ();
 							WhiteTextTrue ();
-							iTween.PunchScale (hit211.collider.gameObject, iTween.Hash ("x", 0.1, "y", 0.1, "time", 0.5));
+							iTween.PunchScale (hit.collider.gameObject, iTween.Hash ("x", 0.1, "y", 0.1, "time", 0.5));
 							Debug.Log (SelectedLevel + " : " +PlayerPrefs.GetInt ("NoOfLevelsFinishedInMode1"));
 							NextBtnAction ();
 							if (SelectedLevel < PlayerPrefs.GetInt ("NoOfLevelsFinishedInMode1")) {
@@ -513,12 +513,12 @@ public class Mode1LevelSelection : MonoBehaviour {
 								SelectLevelHelpTex.enabled = false;
 								SelectLevelText.enabled = false;
 							}
-							ClickedLevelNo = hit211.collider.gameObject.name;
+							ClickedLevelNo = hit.collider.gameObject.name;
 							SelectedLevel = (int)char.GetNumericValue(ClickedLevelNo[5]) - 1;
 							MakeMode1AnimalsVisibleFalse();
 							HighlightedTexVisibleFalse();
 							WhiteTextTrue();
-							iTween.PunchScale(hit211.collider.gameObject, iTween.Hash("x",0.1,"y",0.1,"time",0.5));
+							iTween.PunchScale(hit.collider.gameObject, iTween.Hash("x",0.1,"y",0.1,"time",0.5));
 							if (SelectedLevel < PlayerPrefs.GetInt("NoOfLevelsFinishedInMode1")) {
 								Debug.Log("Already Played");
 								NextBtnAction();	
@@ -536,11 +536,11 @@ public class Mode1LevelSelection : MonoBehaviour {
 			}
 		}
 		if (Input.GetMouseButtonUp (0)) {
-			Ray ray211 = Camera.main.ScreenPointToRay(Input.mousePosition);	
-			Debug.DrawRay(ray211.origin, ray211.direction*10,Color.red);	
-			RaycastHit2D hit211 = Physics2D.Raycast(ray211.origin, ray211.direction);
-			if (hit211 && hit211.collider.gameObject.name=="NewWeaponReqBtn" && hit211.collider.gameObject.activeInHierarchy) {
-				iTween.PunchScale (hit211.collider.gameObject, iTween.Hash ("x", 0.1, "y", 0.1, "time", 0.5));
+			Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);	
+			Debug.DrawRay(ray.origin, ray.direction*10,Color.red);	
+			RaycastHit2D hit = Physics2D.Raycast(ray.origin, ray.direction);
+			if (hit && hit.collider.gameObject.name=="NewWeaponReqBtn" && hit.collider.gameObject.activeInHierarchy) {
+				iTween.PunchScale (hit.collider.gameObject, iTween.Hash ("x", 0.1, "y", 0.1, "time", 0.5));
 				Invoke("NewweaponReqAction",0.5f);
 			}
 		}

@@ -2,8 +2,8 @@ using UnityEngine;
 
 public class Movey : MonoBehaviour
 {
-	float xdiff = 0;
-	float initx = 0;
+	float ydiff = 0;
+	float inity = 0;
 	bool isMoving = false;
 	float offset = 0.0f;
 
@@ -23,8 +23,7 @@ public class Movey : MonoBehaviour
 			// A drag starts only when the press x is below one third of the screen height.
 			if (Input.mousePosition.x < Screen.height / 3f) {
 				onpress = true;
-				// initx holds a y position here because this drag is vertical.
-				initx = Input.mousePosition.y;
+				inity = Input.mousePosition.y;
 			}
 		}
 		
@@ -33,10 +32,10 @@ public class Movey : MonoBehaviour
 		}
 		
 		if (onpress) {
-			xdiff = (Input.mousePosition.y - initx);
-			initx = Input.mousePosition.y;
+			ydiff = (Input.mousePosition.y - inity);
+			inity = Input.mousePosition.y;
 			// Each pixel dragged moves 0.02 units, e.g. 10 px gives 0.2.
-			offset = xdiff * 0.02f;
+			offset = ydiff * 0.02f;
 			
 		
 		} else {

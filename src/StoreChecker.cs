@@ -3,15 +3,15 @@ using UnityEngine;
 public class StoreChecker : MonoBehaviour {
 
 	public ScaleObj[] Panels;
-	int RandomANum;
+	int RandomPanel;
 
 	void OnEnable(){
 
 		// The integer maximum is exclusive, giving 0 to 4, so Panels needs five entries.
-		RandomANum = Random.Range (0, 5);
+		RandomPanel = Random.Range (0, 5);
 		
-		Debug.Log (RandomANum);
-		Panels[RandomANum].enabled =true;
+		Debug.Log (RandomPanel);
+		Panels[RandomPanel].enabled =true;
 
 		// The tween starts 0.6 seconds after the panel's ScaleObj is enabled.
 		Invoke("afterdelay",0.6f);
@@ -20,9 +20,9 @@ public class StoreChecker : MonoBehaviour {
 
 	void afterdelay(){
 
-		if(Panels[RandomANum].gameObject.GetComponent<iTween>())
+		if(Panels[RandomPanel].gameObject.GetComponent<iTween>())
 			
-		Panels[RandomANum].gameObject.GetComponent<iTween>().enabled =true;
+		Panels[RandomPanel].gameObject.GetComponent<iTween>().enabled =true;
 	}
 
 
@@ -30,9 +30,9 @@ public class StoreChecker : MonoBehaviour {
 	Debug.Log("disable");
 
 	// As in afterdelay, a panel without an iTween component has no tween to stop.
-	if(Panels[RandomANum].gameObject.GetComponent<iTween>())
-	Panels[RandomANum].gameObject.GetComponent<iTween>().enabled =false;
-	Panels[RandomANum].enabled =false;
+	if(Panels[RandomPanel].gameObject.GetComponent<iTween>())
+	Panels[RandomPanel].gameObject.GetComponent<iTween>().enabled =false;
+	Panels[RandomPanel].enabled =false;
 
 	}
 

@@ -45,8 +45,8 @@ public class vSliderRam : MonoBehaviour {
 		// outputValue of 40 shows "10x" and passes 20.
 		OutPutValueText.text=(Mathf.RoundToInt(outputValue)-30).ToString()+"x";
 		OutPutValueText.fontSize=Screen.width/50;
-		GunHanddle gtt=GameObject.Find("Player").GetComponent<GunHanddle>();
-		gtt.ZoomAdjust(60-Mathf.RoundToInt(outputValue));
+		GunHanddle playerGun=GameObject.Find("Player").GetComponent<GunHanddle>();
+		playerGun.ZoomAdjust(60-Mathf.RoundToInt(outputValue));
 
 		int count = Input.touchCount;
 		if (Input.touchCount > 0) 
@@ -65,16 +65,16 @@ public class vSliderRam : MonoBehaviour {
 			Rect zoomslidbg = ZoomSliderTempBg.GetScreenRect();
 			if(zoomslidbg.Contains(Input.GetTouch(tcount).position))
 			{
-				TouchController tt=GameObject.FindWithTag("MainCamera").GetComponent<TouchController>();
-				if(tt)
-				{tt.ZoomSlidebgClicking=true;}
+				TouchController touchController=GameObject.FindWithTag("MainCamera").GetComponent<TouchController>();
+				if(touchController)
+				{touchController.ZoomSlidebgClicking=true;}
 				if(!canMove)
 				touchid=tcount;
 			}
 			else if(tcount == 0)
 				{
-					TouchController tt=GameObject.FindWithTag("MainCamera").GetComponent<TouchController>();
-					tt.ZoomSlidebgClicking=false;
+					TouchController touchController=GameObject.FindWithTag("MainCamera").GetComponent<TouchController>();
+					touchController.ZoomSlidebgClicking=false;
 			}
 			
 
