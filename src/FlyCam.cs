@@ -15,13 +15,9 @@ public class FlyCam : MonoBehaviour {
 		if(WaypointCam.waypoints.Length > 0)	
 		{															
 			// Measured in the camera's local space, so its scale changes this distance.
-			Vector3 relativePos = transform.InverseTransformPoint(new Vector3((WaypointCam.waypoints[currentWaypoint].position.x),
-			                                                                  (WaypointCam.waypoints[currentWaypoint].position.y),
-			                                                                  (WaypointCam.waypoints[currentWaypoint].position.z)));
+			Vector3 relativePos = transform.InverseTransformPoint(WaypointCam.waypoints[currentWaypoint].position);
 
-			Vector3 lookAt = new Vector3((WaypointCam.waypoints[currentWaypoint].position.x),
-			                             (WaypointCam.waypoints[currentWaypoint].position.y),
-			                             (WaypointCam.waypoints[currentWaypoint].position.z));
+			Vector3 lookAt = WaypointCam.waypoints[currentWaypoint].position;
 				
 				
 			Quaternion rotation = Quaternion.LookRotation(lookAt - transform.position);

@@ -120,10 +120,9 @@ public class GameManagerMode1 : MonoBehaviour
 			{
 				Time.timeScale = 1f;
 				PlayerPrefs.SetInt ("Energy", PlayerPrefs.GetInt ("Energy") - 1);
-				string TemploadedLevelname = Application.loadedLevelName;
 				// The loading scene reads the level to load from this static field, so it must be
 				// set before the load call.
-				LoadingNew1.LevelToLoad = TemploadedLevelname;
+				LoadingNew1.LevelToLoad = Application.loadedLevelName;
 				Application.LoadLevel("Loading 1");
 			}
 			else

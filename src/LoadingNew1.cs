@@ -78,6 +78,6 @@ public class LoadingNew1 : MonoBehaviour {
 	}
 	
 	void GuiTextureSizer(GUITexture guitextureName, float textureWidth, float textureHeight){
-			guitextureName.pixelInset = new Rect (0f, 0f, ((float) Screen.width) * (textureWidth / buildTexPageWidth), ((float) Screen.height) * (textureHeight / buildTexPageHeight));
+			guitextureName.pixelInset = new Rect (0f, 0f, Screen.width * (textureWidth / buildTexPageWidth), Screen.height * (textureHeight / buildTexPageHeight));
 		}
 }

@@ -136,6 +136,6 @@ public class MakeLevelFail : MonoBehaviour {
 	
 	void GuiTextureSizer(GUITexture guitextureName, float textureWidth, float textureHeight){
 			// Scales from the 1280x800 layout, so BlackImage fills the whole screen.
-			guitextureName.pixelInset = new Rect (0f, 0f, ((float) Screen.width) * (textureWidth / buildTexPageWidth), ((float) Screen.height) * (textureHeight / buildTexPageHeight));
+			guitextureName.pixelInset = new Rect (0f, 0f, Screen.width * (textureWidth / buildTexPageWidth), Screen.height * (textureHeight / buildTexPageHeight));
 		}
 }

@@ -176,7 +176,7 @@ public class Menu : MonoBehaviour {
 	}
 	
 	void GuiTextureSizer(GUITexture guitextureName, float textureWidth, float textureHeight){
-			guitextureName.pixelInset = new Rect (0f, 0f, ((float) Screen.width) * (textureWidth / buildTexPageWidth), ((float) Screen.height) * (textureHeight / buildTexPageHeight));
+			guitextureName.pixelInset = new Rect (0f, 0f, Screen.width * (textureWidth / buildTexPageWidth), Screen.height * (textureHeight / buildTexPageHeight));
 		}
 		
 	public void Play()

@@ -290,10 +290,10 @@ public class Mode1LevelSelection : MonoBehaviour {
 			print(Advertisement.IsReady());
 			if (Advertisement.IsReady("rewardedVideo"))
 			{
-				// Only a result whose name is "Finished" grants the reward of 4 badges. A skipped
-				// or failed result shows a toast instead.
+				// Only a Finished result grants the reward of 4 badges. A skipped or failed result
+				// shows a toast instead.
 				Advertisement.Show("rewardedVideo",new ShowOptions {resultCallback = result => {
-						if (result.ToString() == "Finished"){
+						if (result == ShowResult.Finished){
 							PlayerPrefs.SetInt("TotalBadges", PlayerPrefs.GetInt("TotalBadges")+4);
 							iTween.FadeTo(gameObject, 0.4f, 1);
 					}

@@ -66,8 +66,8 @@ public class NewCollisionFail : MonoBehaviour
 		private void GuiTextureSizer (GUITexture guitextureName, float textureWidth, float textureHeight)
 	{
 		guitextureName.pixelInset = new Rect (0, 0, 
-			                           (float)Screen.width * (textureWidth / buildTexPageWidth), //resize width dynamically 
-			                           (float)Screen.height * (textureHeight / buildTexPageHeight)//resize height dynamically 
+			                           Screen.width * (textureWidth / buildTexPageWidth), //resize width dynamically 
+			                           Screen.height * (textureHeight / buildTexPageHeight)//resize height dynamically 
 			                           );
 	}
 }

@@ -52,6 +52,6 @@ public class RotateGun : MonoBehaviour
 
 	private Vector3 ConvertToViewport(Vector3 MousePos)
 	{
-		return new Vector3(MousePos.x / (float)Screen.width, MousePos.y / (float)Screen.height, 0);
+		return new Vector3(MousePos.x / Screen.width, MousePos.y / Screen.height, 0);
 	}
 }

@@ -113,8 +113,8 @@ public class SelectChar : MonoBehaviour
 
 		guitextureName.pixelInset = new Rect(0f
 		                                     , 0f
-		                                     , ((float)Screen.width * ( (float) textureWidth / buildTexPageWidth))
-		                                     , ((float)Screen.height * ((float)textureHeight / buildTexPageHeight)));				
+		                                     , (Screen.width * (textureWidth / buildTexPageWidth))
+		                                     , (Screen.height * (textureHeight / buildTexPageHeight)));				
 
 	}
 }

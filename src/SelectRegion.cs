@@ -134,7 +134,7 @@ public class SelectRegion : MonoBehaviour {
 						Debug.Log("UnityAdsss=" + result.ToString());
 						// Only a watched-to-the-end result ("Finished") grants the 4 badges.
 						// Skipped or failed views grant nothing.
-						if(result.ToString()=="Finished")
+						if(result == ShowResult.Finished)
 						{
 							// The badge label is set only in Start, so the new total shows the
 							// next time this scene opens.

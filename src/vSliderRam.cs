@@ -48,7 +48,6 @@ public class vSliderRam : MonoBehaviour {
 		GunHanddle playerGun=GameObject.Find("Player").GetComponent<GunHanddle>();
 		playerGun.ZoomAdjust(60-Mathf.RoundToInt(outputValue));
 
-		int count = Input.touchCount;
 		if (Input.touchCount > 0) 
 		{
 			// A lifted earlier finger moves the tracked one down the touch list.
