@@ -56,7 +56,7 @@ public class EnergyStore : MonoBehaviour {
 		GuiTextureSizer (PopUpBg, 1268, 380);
 		GuiTextureSizer (ContineBtn, 316, 92);
 		
-		GuiTextureSizer (BlackImg, 1280, 800);
+		GuiTextureSizer (BlackImg, buildTexPageWidth, buildTexPageHeight);
 		
 		BadgeText.text = "Congratulations energy refilled.";
 		// Font sizes follow screen width so the text scales with the textures; on a 1280 wide

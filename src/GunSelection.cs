@@ -107,7 +107,7 @@ public class GunSelection : MonoBehaviour
 		// The task panel is sized but hidden until it is shown.
 		GuiTextureSizer(TaskDisplayFrame,689,472);
 		GuiTextureSizer(TaskDisplayClose,54,45);
-		GuiTextureSizer(TaskDisplayBG,1280,800);
+		GuiTextureSizer(TaskDisplayBG,buildTexPageWidth,buildTexPageHeight);
 		GuiTextureSizer(HuntBtn,219,69);
 
 		TaskDisplayFrame.enabled = false;
@@ -115,7 +115,7 @@ public class GunSelection : MonoBehaviour
 		TaskDisplayClose.enabled = false;
 		HuntBtn.enabled = false;
 
-		GuiTextureSizer(BlackBgTransparent,1280,800);
+		GuiTextureSizer(BlackBgTransparent,buildTexPageWidth,buildTexPageHeight);
 
 		// The bar widths for the gun details grow with the gun number, from 1 to 8. Any other
 		// stored value leaves the bars at their scene size.
@@ -177,12 +177,12 @@ public class GunSelection : MonoBehaviour
 		}
 		GuiTextureSizer(GunDetails,403,215);
 
-		GuiTextureSizer(MissionHadrBg,1280,800);
+		GuiTextureSizer(MissionHadrBg,buildTexPageWidth,buildTexPageHeight);
 		GuiTextureSizer(MissionhardFrame,760,400);
 		GuiTextureSizer(MissionHardContinue,280,84);
 		GuiTextureSizer(MissionHardCancel,280,84);
 
-		GuiTextureSizer(BlackBg,1280,800);
+		GuiTextureSizer(BlackBg,buildTexPageWidth,buildTexPageHeight);
 		GuiTextureSizer(EnergyFrame,760,536);
 		GuiTextureSizer(EnergyPurchase,274,86);
 		GuiTextureSizer(EnergyVideo,274,86);

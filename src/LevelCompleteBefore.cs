@@ -23,7 +23,7 @@ public class LevelCompleteBefore : MonoBehaviour {
 		PopUpText1.enabled=false;
 		//Sizing All GUITexture
 		GuiTextureSizer(Popup,1216,688);
-		GuiTextureSizer(BottomFrame,1280,77);
+		GuiTextureSizer(BottomFrame,buildTexPageWidth,77);
 		GuiTextureSizer(ContinueBtn,280,84);
 		//Movitng All GUITexture
 		iTween.MoveTo(Popup.gameObject,iTween.Hash("x",0,"y",0,"time",1.25f,"easeType",iTween.EaseType.easeInExpo));

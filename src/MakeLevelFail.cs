@@ -37,7 +37,7 @@ public class MakeLevelFail : MonoBehaviour {
 		FirstCamera.gameObject.GetComponent<Camera>().enabled=true;
 		Animal.gameObject.SetActive(true);
 		PLayerObj.gameObject.SetActive(false);
-		GuiTextureSizer (BlackImage, 1280f, 800f);
+		GuiTextureSizer (BlackImage, buildTexPageWidth, buildTexPageHeight);
 		BlackImage.enabled=false;
 		ShootTex.enabled=false;
 		ZoomTex.enabled=false;

@@ -81,8 +81,8 @@ public class Mode1LevelSelection : MonoBehaviour {
 		energyObj.gameObject.SetActive(false);
 		Debug.Log(PlayerPrefs.GetInt("NoOfLevelsFinishedInMode1"));
 
-		GuiTextureSizer(BalckBgTex, 1280, 800);
-		GuiTextureSizer(BlackBg, 1280, 800);
+		GuiTextureSizer(BalckBgTex, buildTexPageWidth, buildTexPageHeight);
+		GuiTextureSizer(BlackBg, buildTexPageWidth, buildTexPageHeight);
 		GuiTextureSizer( EnergyFrame, 760, 536);
 		GuiTextureSizer( EnergyPurchase, 274, 86);
 		GuiTextureSizer( EnergyVideo, 274, 86);

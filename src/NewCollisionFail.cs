@@ -20,9 +20,9 @@ public class NewCollisionFail : MonoBehaviour
 			BloodImage.enabled = false;
 		
 		
-		// A 1280 by 800 texture on the 1280 by 800 layout gives factor 1, so the overlay fills the
+		// A texture the size of the 1280 by 800 layout gives factor 1, so the overlay fills the
 		// screen.
-		GuiTextureSizer (BloodImage, 1280, 800);
+		GuiTextureSizer (BloodImage, buildTexPageWidth, buildTexPageHeight);
 		
 	}
 	

@@ -24,7 +24,7 @@ public class SelectRegion : MonoBehaviour {
 		if(Time.timeScale != 1f) {
 			Time.timeScale=1f;
 		}
-		GuiTextureSizer(BlackBg, 1280, 800);
+		GuiTextureSizer(BlackBg, buildTexPageWidth, buildTexPageHeight);
 		
 		GuiTextureSizer(EnergyFrame, 760, 536);
 		GuiTextureSizer(EnergyPurchase, 274, 86);
@@ -60,7 +60,7 @@ public class SelectRegion : MonoBehaviour {
 		AlphaBg.enabled = false;
 		ContinueBtn.enabled = false;
 		HandTex.enabled = false;
-		GuiTextureSizer(AlphaBg,1280,800);
+		GuiTextureSizer(AlphaBg,buildTexPageWidth,buildTexPageHeight);
 		GuiTextureSizer(ContinueBtn,246,77);
 		GuiTextureSizer(HandTex,116,152);
 		// The lock shows only for a player who has not finished the first region and has no
