@@ -2,8 +2,8 @@ using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// Seeds saved progress on launch. Every key except the last three is written only when missing, so
-/// existing saves keep their values and running this again changes nothing for them.
+/// Seeds saved progress on launch. Every key except the last one, CallInstructionImg, is written only
+/// when missing, so existing saves keep their values and running this again changes nothing for them.
 /// </summary>
 public class PlayerprefsScript : MonoBehaviour {
 
